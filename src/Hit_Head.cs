@@ -66,6 +66,9 @@ public class Hit_Head : AS_BulletHiter {
 		// Give the completion sound 2.5 seconds before the scene changes.
 		yield return new WaitForSeconds(2.5f);
 		GameObject.Find("BackgroundMusic").GetComponent<AudioSource>().enabled = true;
+		// Winning this level opens the next one in the level select.
+		PlayerPrefs.SetInt("level" + (PlayerPrefs.GetInt("currentLevel") + 1) + "Cleared", 1);
+		PlayerPrefs.Save();
 		Application.LoadLevel(4);
 	}
 }

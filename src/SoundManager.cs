@@ -41,6 +41,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	
 	public void playSound(AudioClip clip){
+		GetComponent<AudioSource>().clip = clip;
 		GetComponent<AudioSource>().Play();
 	}
 	

@@ -81,6 +81,7 @@ public class UIManager : MonoBehaviour {
 		GameObject.Find("SoundManager").GetComponent<AudioSource>().clip = GameObject.Find("SoundManager").GetComponent<SoundManager>().clickSound;
 		GameObject.Find("SoundManager").GetComponent<AudioSource>().Play();
 		pauseCanvas.SetActive(false);
+		Time.timeScale = 1;
 		Application.LoadLevel(2);
 	}
 	
@@ -91,6 +92,7 @@ public class UIManager : MonoBehaviour {
 		// the menu.
 		GameObject.Find("BackgroundMusic").GetComponent<AudioSource>().enabled = true;
 		GameObject.Find("CrossPromotion").GetComponent<CrossPromotion>().showCPIcon();
+		Time.timeScale = 1;
 		Application.LoadLevel(0);
 	}
 	

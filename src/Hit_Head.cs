@@ -15,7 +15,8 @@ public class Hit_Head : AS_BulletHiter {
 	{
 		AddAudio(hit.point);
 		// Capsule hits count as head shots and kill outright; box hits only subtract healthLoss.
-		if(hit.collider.GetType()==typeof(CapsuleCollider)){
+		// An enemy already at 0 or less is dying and counts no more kills.
+		if(hit.collider.GetType()==typeof(CapsuleCollider) && gameObject.GetComponent<EnemyPlayer>().health>0){
 			GameObject.Find("SoundManager").GetComponent<AudioSource>().clip = GameObject.Find("Player").GetComponent<MainGame>().headShotSound;
 			GameObject.Find("SoundManager").GetComponent<AudioSource>().Stop();
 			GameObject.Find("SoundManager").GetComponent<AudioSource>().Play();
@@ -24,7 +25,7 @@ public class Hit_Head : AS_BulletHiter {
 
 			gameObject.GetComponent<EnemyPlayer>().health = 0;
 			StartCoroutine(destroyObject());
-		}else if(hit.collider.GetType()==typeof(BoxCollider)){
+		}else if(hit.collider.GetType()==typeof(BoxCollider) && gameObject.GetComponent<EnemyPlayer>().health>0){
 
 			gameObject.GetComponent<EnemyPlayer>().health -= gameObject.GetComponent<EnemyPlayer>().healthLoss;
 

@@ -184,7 +184,8 @@ public class GameTests
 	{
 		StartMission();
 		GameObject shot = Enemies()[0];
-		Act("shoot head");
+		// A second shot before the dying enemy goes counts no second kill.
+		Act("shoot head", "shoot head");
 		Assert.Equal(0, shot.GetComponent<EnemyPlayer>().health);
 		Assert.True(Printed("sound: headshot"));
 		Assert.Equal(1, Find<RawImage>("HeadshotImage").alpha);

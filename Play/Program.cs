@@ -65,7 +65,6 @@ public static class Program
 	static void Shoot(Collider collider)
 	{
 		RaycastHit hit = new RaycastHit { point = collider.transform.position, collider = collider };
-		AS_Bullet bullet = new AS_Bullet { pointShoot = GameObject.Find("Player").transform.position };
-		Engine.Frame(() => collider.GetComponent<AS_BulletHiter>().OnHit(hit, bullet));
+		Engine.Frame(() => collider.GetComponent<AS_BulletHiter>().OnHit(hit, new AS_Bullet()));
 	}
 }

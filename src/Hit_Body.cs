@@ -12,7 +12,6 @@ public class Hit_Body : AS_BulletHiter {
 
 	public override void OnHit(RaycastHit hit,AS_Bullet bullet)
 	{
-		float distance = Vector3.Distance(bullet.pointShoot,hit.point);
 		// Play the impact sound at the hit point, then hand off to base.
 		AddAudio(hit.point);
 

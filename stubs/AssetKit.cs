@@ -2,11 +2,7 @@
 // bullet, the base of what a bullet can hit, and the player behaviours that UIManager turns on and off.
 using UnityEngine;
 
-public class AS_Bullet
-{
-	// Where the shot was fired from.
-	public Vector3 pointShoot;
-}
+public class AS_Bullet { }
 
 public class AS_BulletHiter : MonoBehaviour
 {
